@@ -51,7 +51,7 @@ public class HealthManager : MonoBehaviour
     {
         // This runs once per death because the dead flag blocks repeats until a respawn coroutine
         // clears it.
-        if(AldenHealth <= 1 && !AldenIsDead)
+        if(AldenHealth <= 0 && !AldenIsDead)
         {
             // Health is forced to 0 so every heart hides during the respawn delay.
             AldenHealth = 0;
@@ -68,7 +68,7 @@ public class HealthManager : MonoBehaviour
             lifeSystem.TakeAldenLife();
             AldenIsDead = true;
         }
-        if(YayaHealth <= 1 && !YayaIsDead)
+        if(YayaHealth <= 0 && !YayaIsDead)
         {
             YayaHealth = 0;
             if(YayaDub.activeControl == true)
@@ -202,13 +202,14 @@ public class HealthManager : MonoBehaviour
     //static used as function that can be used everywhere without needing a gameObject HealthManager
     public static void RestoreAldenHealth()
     {
-        // Full health comes from PlayerMaxHealth but AldenCurrentHealth is not written, so the
-        // saved value changes only on the next hurt, heal or kill.
+        // Full health comes from PlayerMaxHealth and is saved, so the next level starts with it.
         AldenHealth = PlayerPrefs.GetInt("PlayerMaxHealth");
+        PlayerPrefs.SetInt("AldenCurrentHealth", AldenHealth);
     }
     public static void RestoreYayaHealth()
     {
         YayaHealth = PlayerPrefs.GetInt("PlayerMaxHealth");
+        PlayerPrefs.SetInt("YayaCurrentHealth", YayaHealth);
     }
 
     public static void AddAldenHealth(int HealthToGive)

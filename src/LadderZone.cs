@@ -15,10 +15,26 @@ public class LadderZone : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
+        if(other.name == "Player")
+        {
+            thePlayer.onLadder = true;
+        }
+        if(other.name == "YayaDub")
+        {
+            thePlayer2.onLadder = true;
+        }
     }
 
     void OnTriggerExit2D(Collider2D other)
     {
+        if(other.name == "Player")
+        {
+            thePlayer.onLadder = false;
+        }
+        if(other.name == "YayaDub")
+        {
+            thePlayer2.onLadder = false;
+        }
     }
     // Update is called once per frame
     void Update()

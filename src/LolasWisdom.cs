@@ -40,9 +40,8 @@ public class LolasWisdom : MonoBehaviour {
                 // Unity delays Destroy until the end of the frame, so the lines below still run.
                 Destroy(gameObject);
                 lifeSound.Play();                
-                // Any positive addLife grants exactly one life, so addLife 3 still gives one,
-                // though the label shows "x 3".
-                if(addLife > 0)
+                // addLife lives are granted, as the label shows.
+                for(int i = 0; i < addLife; i++)
                 {
                     lifeSystem.GiveAldenLife();
                 }
@@ -57,7 +56,7 @@ public class LolasWisdom : MonoBehaviour {
                 wisdomManager.ShowWisdom();
                 Destroy(gameObject);
                 lifeSound.Play();
-                if (addLife > 0)
+                for (int i = 0; i < addLife; i++)
                 {
                     lifeSystem.GiveYayaLife();
                 }

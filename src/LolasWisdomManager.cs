@@ -28,5 +28,6 @@ public class LolasWisdomManager : MonoBehaviour {
     }
     public void GameExitAds()
     {
+        AdsManager.ShowInterstitialAds();
     }
 }

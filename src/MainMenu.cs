@@ -35,8 +35,8 @@ public class MainMenu : MonoBehaviour {
     //start game from new game but skip the first level and just select a level from the way made already
     public void LevelSelect()
     {
-        // Unlike NewGame, score and PlayerMaxHealth are left as saved, so they keep earlier
-        // values, or 0 if never set.
+        // Unlike NewGame, the score is left as saved.
+        PlayerPrefs.SetInt("PlayerMaxHealth", MaxPlayerHealth);
         PlayerPrefs.SetInt("AldenCurrentHealth", MaxPlayerHealth);
         PlayerPrefs.SetInt("YayaCurrentHealth", MaxPlayerHealth);
         PlayerPrefs.SetInt("AldenCurrentLives", MaxPlayerLives);
