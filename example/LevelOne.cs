@@ -6,26 +6,21 @@ using UnityEngine.UI;
 public class LevelOne
 {
     public const int ground = 8; //the ground's layer
-    public MainMenu menu;
     public GameObject alden;
     public GameObject yaya;
     public PlayerController aldenControl;
     public YayaDubController yayaControl;
-    public GameObject checkpoint;
-    public LevelManager levelManager;
     public HealthManager health;
     public LifeManager lives;
-    public PauseMenu pause;
     public LolasWisdomManager wisdom;
     public Text score;
     public CameraController cameraControl;
-    public GameObject background;
     public GameObject spike;
     public GameObject door;
 
     public LevelOne()
     {
-        menu = new GameObject("MainMenu").AddComponent<MainMenu>();
+        MainMenu menu = new GameObject("MainMenu").AddComponent<MainMenu>();
         menu.startLevel = "Level1";
         menu.MaxPlayerHealth = 5;
         menu.MaxPlayerLives = 3;
@@ -43,9 +38,8 @@ public class LevelOne
         yayaControl = yaya.AddComponent<YayaDubController>();
         Configure(yayaControl);
 
-        checkpoint = Place("Checkpoint", 0f, 0f);
-        levelManager = new GameObject("LevelManager").AddComponent<LevelManager>();
-        levelManager.currentCheckpoint = checkpoint;
+        LevelManager levelManager = new GameObject("LevelManager").AddComponent<LevelManager>();
+        levelManager.currentCheckpoint = Place("Checkpoint", 0f, 0f);
         levelManager.deathParticle = new GameObject("DeathParticle");
         levelManager.respawnParticle = new GameObject("RespawnParticle");
         levelManager.respawnDelay = 1f;
@@ -67,7 +61,7 @@ public class LevelOne
         lives.mainMenu = "MainMenu";
         lives.waitAfterGameOver = 2f;
 
-        pause = new GameObject("PauseMenu").AddComponent<PauseMenu>();
+        PauseMenu pause = new GameObject("PauseMenu").AddComponent<PauseMenu>();
         pause.pauseMenuCanvas = Hidden("PauseMenuCanvas");
         pause.mainMenu = "MainMenu";
         wisdom = new GameObject("LolasWisdomManager").AddComponent<LolasWisdomManager>();
@@ -79,10 +73,9 @@ public class LevelOne
         GameObject cameraObject = Place("Main Camera", 0f, 0f, -10f);
         Camera mainCamera = cameraObject.AddComponent<Camera>();
         cameraControl = cameraObject.AddComponent<CameraController>();
-        background = Place("Background", 0f, 0f, -2f);
         Parallax parallax = new GameObject("Parallax").AddComponent<Parallax>();
         parallax.mainCamera = mainCamera;
-        parallax.backgrounds = new[] { background.transform };
+        parallax.backgrounds = new[] { Place("Background", 0f, 0f, -2f).transform };
         parallax.smoothing = 1f;
 
         spike = Place("Spike", 3f, 0f);

@@ -34,7 +34,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return EngineHost.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).FirstOrDefault();
+            return EngineHost.Active<T>().FirstOrDefault();
         }
     }
 

@@ -83,7 +83,7 @@ namespace UnityEngine
 
         static IEnumerable<Collider2D> Colliders()
         {
-            return EngineHost.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled);
+            return EngineHost.Active<Collider2D>().Where(c => c.enabled);
         }
 
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
