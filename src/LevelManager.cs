@@ -18,6 +18,8 @@ public class LevelManager : MonoBehaviour
     private CameraController cam;
     public int pointPenaltyOnDeath;
     float gravityStore;
+    // Yaya's own, as her respawn can wait while Alden's does
+    float yayaGravityStore;
     // Start is called before the first frame update
     void Start()
     {
@@ -118,13 +120,13 @@ public class LevelManager : MonoBehaviour
 
         YayaDub.GetComponent<Renderer>().enabled = false;
         cam.isFollowing = false;
-        gravityStore = YayaDub.GetComponent<Rigidbody2D>().gravityScale; //Store gravity
+        yayaGravityStore = YayaDub.GetComponent<Rigidbody2D>().gravityScale; //Store gravity
         YayaDub.GetComponent<Rigidbody2D>().gravityScale = 0;
         YayaDub.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 
         ScoreManager.AddPoints(-pointPenaltyOnDeath);
         yield return new WaitForSeconds(respawnDelay); //Respawn Delay
-        YayaDub.GetComponent<Rigidbody2D>().gravityScale = gravityStore;
+        YayaDub.GetComponent<Rigidbody2D>().gravityScale = yayaGravityStore;
         YayaDub.transform.position = currentCheckpoint.transform.position; //transforms the YayaDubs position to that of the current checkpoint
         YayaDub.enabled = true; //turn on control
         YayaDub.GetComponent<Renderer>().enabled = true; // to reappear. Same with script above
@@ -152,13 +154,13 @@ public class LevelManager : MonoBehaviour
 
         YayaDub.GetComponent<Renderer>().enabled = false;
         cam.isFollowing = false;
-        gravityStore = YayaDub.GetComponent<Rigidbody2D>().gravityScale; //Store gravity
+        yayaGravityStore = YayaDub.GetComponent<Rigidbody2D>().gravityScale; //Store gravity
         YayaDub.GetComponent<Rigidbody2D>().gravityScale = 0;
         YayaDub.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 
         ScoreManager.AddPoints(-pointPenaltyOnDeath);
         yield return new WaitForSeconds(respawnDelay); //Respawn Delay
-        YayaDub.GetComponent<Rigidbody2D>().gravityScale = gravityStore;
+        YayaDub.GetComponent<Rigidbody2D>().gravityScale = yayaGravityStore;
         YayaDub.transform.position = RespawnPos; //transforms the YayaDubs position to where Alden was when Yaya died
         YayaDub.enabled = true; //turn on control
         YayaDub.GetComponent<Renderer>().enabled = true; // to reappear. Same with script above

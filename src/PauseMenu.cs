@@ -70,7 +70,8 @@ public class PauseMenu : MonoBehaviour {
 
     public void QuitToMain()
     {
-        // timeScale is global and survives a scene load, so it is reset first.
+        // timeScale and the static flags survive a scene load, so they are reset first.
+        Resume();
         Time.timeScale = 1f;
         Application.LoadLevel(mainMenu);
     }

@@ -64,6 +64,13 @@ public class MenuTests : SceneTest
         pause.QuitToMain();
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal("MainMenu", Application.loadedLevelName);
+
+        // the next level's pause menu starts unpaused
+        PauseMenu next = new GameObject("PauseMenu").AddComponent<PauseMenu>();
+        next.pauseMenuCanvas = new GameObject("PauseMenuCanvas");
+        EngineHost.Step();
+        Assert.False(next.pauseMenuCanvas.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
